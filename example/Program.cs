@@ -1,4 +1,4 @@
-// The start: builds the levels in code, runs frames and plays one round.
+// The start: builds the levels in code, runs frames, plays one round.
 using UnityEngine;
 
 public static class Program
@@ -7,7 +7,7 @@ public static class Program
 	{
 		Build();
 		Round(3);
-		Debug.Log("result: " + string.Join(" ", GUI.drawn));
+		Debug.Log(string.Join(" ", GUI.drawn));
 		Click("RankingButton");
 		Click("StartButton");
 		Application.Frame();
@@ -30,7 +30,8 @@ public static class Program
 	{
 		var gm = GameManagerScript.GetInstance();
 		gm.bProlouge = false;
-		for (int i = 0; i < iWalls; i = gm.iScore)
+		Debug.Log("touch");
+		for (int i = 0, n = 0; i < iWalls && n++ < 5000; i = gm.iScore)
 		{
 			Application.Frame();
 			if (gm.iScore > i) Debug.Log("score " + gm.iScore);

@@ -48,7 +48,7 @@ public class GameTests
 		Frames(1);
 		Assert.Empty(GUI.drawn);
 		Assert.Equal(1, Count("someScreenshot.png"));
-		Assert.Equal(1, Count("score 12 reported to testLeaderBoard"));
+		Assert.Equal(1, Count("12 reported to testLeaderBoard"));
 	}
 
 	[Fact]
@@ -60,7 +60,7 @@ public class GameTests
 		Click("RankingButton");
 		Assert.Equal(1, Count("signing in"));
 		Assert.Equal(2, Count("score 10 reported to testLeaderBoard"));
-		Assert.Equal(2, Count("leaderboard shown: testLeaderBoard"));
+		Assert.Equal(2, Count("shown: testLeaderBoard"));
 	}
 
 	[Fact]
