@@ -45,7 +45,7 @@ public class ResultUIScript : MonoBehaviour
 			if(GameManagerScript.GetInstance().bSendLeaderBoardScore == true)
 			{
 				Application.CaptureScreenshot(screenshotFilename);
-				if(Social.Active == null)
+				if(Social.Active != null)
 				{
 					Social.ReportScore(GameManagerScript.GetInstance().iHighScore,
 					                   GameManagerScript.GetInstance().testLeaderBoard,

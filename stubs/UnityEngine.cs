@@ -140,7 +140,7 @@ public static class Physics2D
 // the sign-in and leaderboard service
 public static class Social
 {
-	public static object Active;
+	public static object Active = new();
 	public static LocalUser localUser = new();
 	public static void ReportScore(long s, string board, Action<bool> cb) { Debug.Log($"score {s} reported to {board}"); cb(true); }
 }
