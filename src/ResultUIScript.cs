@@ -20,7 +20,7 @@ public class ResultUIScript : MonoBehaviour
 
         GUI.skin = skin;
 
-        SpriteRenderer exitBG = ((GameObject)GameObject.Find("StopGameBackGround")).GetComponent<SpriteRenderer>();
+        SpriteRenderer exitBG = GameObject.Find("StopGameBackGround").GetComponent<SpriteRenderer>();
         exitBG.sortingLayerName = "UI";
 
         if (GameManagerScript.GetInstance().bOnDialog || GameManagerScript.GetInstance().bBeginDialog || GameManagerScript.GetInstance().bShareDialog)
