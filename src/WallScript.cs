@@ -7,13 +7,13 @@ public class WallScript : MonoBehaviour
 	public Sprite[] sprite;
 	public Transform startLine;
 	public Transform endLine; // endtLine이 타겟으로 삼은 레이어의 오브젝트에 닿는지 아닌지 판단해서 bool 값을 반환
-	int fSpriteNum;
-	float fAnimationRate;
+	int iSpriteNum;
+	float fNextSpriteTime;
 
 	void Start()
 	{
 		bPass = false;
-		fSpriteNum = 0;
+		iSpriteNum = 0;
 	}
 
 	bool LineCast()
@@ -32,15 +32,15 @@ public class WallScript : MonoBehaviour
 
 	void Update()
 	{
-		if( Time.time > fAnimationRate )
+		if( Time.time > fNextSpriteTime )
 		{
-			fAnimationRate = Time.time + 0.1f;
-			fSpriteNum++;
+			fNextSpriteTime = Time.time + 0.1f;
+			iSpriteNum++;
 			
-			if( fSpriteNum >= 3 )
-				fSpriteNum = 0;
+			if( iSpriteNum >= 3 )
+				iSpriteNum = 0;
 			
-			gameObject.GetComponent<SpriteRenderer>().sprite = sprite[fSpriteNum];
+			gameObject.GetComponent<SpriteRenderer>().sprite = sprite[iSpriteNum];
 		}
 		
 		
